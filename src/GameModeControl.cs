@@ -5,6 +5,7 @@ using UnityEngine;
 /// </summary>
 public class GameModeControl
 {
+    public static GameModeControl m_pIns = new GameModeControl();
 
     /// <summary>
     /// Private constructor, so instances come only from inside the class; both modes start at the

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 
 public class InitPanelData
 {
+    public static InitPanelData m_pIns = new InitPanelData();
     private IList<UIPlayTween> forceColseTweenLst;
     /// <summary>
     /// Private constructor, so instances come only from inside the class; the list is always
