@@ -44,6 +44,11 @@ public class LogoGUI : MonoBehaviour
 		{
 			currentTexture = m_Logos [0];
 		}
+		else
+		{
+			// With no logos to show, Update only returns, so the game scene loads now.
+			StartCoroutine(loadGameScene());
+		}
 
 		// Random.Range with ints excludes the upper bound, so this picks TIPS_1 through
 		// TIPS_tipCount.

@@ -177,7 +177,9 @@ namespace UnityEngine
     {
         public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode = ScaleMode.StretchToFill, bool alphaBlend = true, float imageAspect = 0f)
         {
-            Console.WriteLine("DrawTexture " + image.name + " " + position);
+            // Unity draws nothing for a null texture.
+            if (image != null)
+                Console.WriteLine("DrawTexture " + image.name + " " + position);
         }
     }
 

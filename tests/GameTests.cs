@@ -61,6 +61,13 @@ public class GameTests
         Assert.Matches(@"DrawTexture TIPS_([1-9]|1\d|20) ", RunFrame(1f));
         while (!logo.AsynInfo.isDone)
             Player.RunFrame(1f);
+
+        LogoGUI noLogos = new GameObject("Logo").AddComponent<LogoGUI>();
+        noLogos.m_Logos = noLogos.BigHeadTexArr = noLogos.ChickenTexArr = new Texture[0];
+        Player.RunFrame(1f);
+        Assert.NotNull(noLogos.AsynInfo);
+        while (!noLogos.AsynInfo.isDone)
+            Player.RunFrame(1f);
     }
 
     [Fact]
