@@ -27,7 +27,7 @@ public class TimeProgress : ProgressBase
         ProgressValue = timeCounter / Condition;
 
         // On finishing, the bar value drops back to 0 and IsEnd reports true.
-        if (ProgressValue > 1)
+        if (ProgressValue >= 1)
         {
             timeCounter = 0;
             ProgressValue = 0;

@@ -101,6 +101,11 @@ public class GameTests
         Assert.True(bar.IsEnd());
         Assert.True(bar.IsFinish());
         Assert.Null(BarItem());
+
+        ProgressCntrol exact = new ProgressCntrol(1, 1f);
+        Tick(exact, 0.5f);
+        Tick(exact, 0.5f);
+        Assert.True(exact.IsEnd());
     }
 
     [Fact]
