@@ -34,17 +34,13 @@ public class CameraController : MonoBehaviour {
 		MainCamera.orthographic = true;
 		MainCamera.SetViewArea(-3f, 10f);
 		UICamera.depth = 0;
-		var v = MainCamera.transform.localPosition;
-		v = new Vector3(-44.7f,0.072f,-2f);
-		MainCamera.transform.localPosition = v;
+		MainCamera.transform.localPosition = new Vector3(-44.7f,0.072f,-2f);
 	}
 	//角色退出 复位摄像机
 	public void CharacterPanelRoleResetCamera()
 	{
-		var v = MainCamera.transform.localPosition;
 		// Only x changes back to 0; y and z match the character viewing spot.
-		v = new Vector3(0f, 0.072f, -2f);
-		MainCamera.transform.localPosition = v;
+		MainCamera.transform.localPosition = new Vector3(0f, 0.072f, -2f);
 	}
 	//主摄像机
 	public Camera MainCamera = null;

@@ -51,9 +51,7 @@ public class PanelHistoryLst
     {
         if (panelHistory.Count > 0)
         {
-            PANEL_NAME returnName = panelHistory[panelHistory.Count - 1];
-
-            return returnName;
+            return panelHistory[panelHistory.Count - 1];
         }
         else
         {
