@@ -55,12 +55,12 @@ public class LogoGUI : MonoBehaviour
 		curTexture = Resources.Load<Texture> ("Tips/TIPS_" + (UnityEngine.Random.Range (0, tipCount) + 1).ToString ());
 
 		//找出一个4：3的图片，适配进度条显示出来的大小
-		UnityEngine.Texture tex = Resources.Load<Texture> ("Tips/TIPS_" + (17).ToString ());
+		Texture tex = Resources.Load<Texture> ("Tips/TIPS_17");
 
 		// Caps scaleRate so a tip drawn at width*fit*scaleRate fits the screen width. For example,
 		// a 1280 px screen, a 640 px texture and fit 1 give 2, which leaves 1.5 unchanged. It can
 		// only shrink here.
-		float curScale = (float)Screen.width / (float)tex.width / getWidthFit();
+		float curScale = (float)Screen.width / tex.width / getWidthFit();
 		if(scaleRate > curScale)
 		{
 			scaleRate = curScale;
@@ -143,7 +143,7 @@ public class LogoGUI : MonoBehaviour
 				// Geometric mean of the height and width ratios to the reference size: 1920x1080
 				// against 960x540 gives sqrt(2*2) = 2. It is worked out on the first read only, so
 				// later screen size changes are not picked up.
-				fitRate = Mathf.Sqrt( (float)Screen.height/(float)UIBackgroundFit.ManualHeight * (float)Screen.width/(float)UIBackgroundFit.ManualWidth);
+				fitRate = Mathf.Sqrt( (float)Screen.height/UIBackgroundFit.ManualHeight * Screen.width/UIBackgroundFit.ManualWidth);
 			}
 			return   fitRate;
 		}
