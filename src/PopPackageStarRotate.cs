@@ -6,11 +6,8 @@ public class PopPackageStarRotate : MonoBehaviour
 
     void Update()
     {
-        Vector3 dir = new Vector3(0, 0, 1);
-        Vector3 angle = transform.localEulerAngles;
-
         // This adds a fixed 0.8 degrees around Z each frame, so the spin speed follows the frame
         // rate.
-        transform.localEulerAngles = angle + starRotSpeed * dir;
+        transform.localEulerAngles += starRotSpeed * Vector3.forward;
     }
 }
