@@ -8,18 +8,18 @@ public class TimeProgress : ProgressBase
     /// <summary>
     /// True while counting is still running. False means the time has run out.
     /// </summary>
-    private bool countEnd;
+    private bool isCounting;
 
     public TimeProgress(float _conditionTime) : base(_conditionTime)
     {
         timeCounter = 0;
-        countEnd = true;
+        isCounting = true;
     }
 
     public void CallUpdate()
     {
         // While the game is paused the timer freezes, and after it ends it stays idle until Reset.
-        if (GameUIController.m_pIns.m_PauseGame || !countEnd)
+        if (GameUIController.m_pIns.m_PauseGame || !isCounting)
         {
             return;
         }
@@ -31,7 +31,7 @@ public class TimeProgress : ProgressBase
         {
             timeCounter = 0;
             ProgressValue = 0;
-            countEnd = false;
+            isCounting = false;
         }
     }
 
@@ -39,7 +39,7 @@ public class TimeProgress : ProgressBase
     {
         base.Reset(_condition);
         timeCounter = 0;
-        countEnd = true;
+        isCounting = true;
     }
 
     /// <summary>
@@ -53,7 +53,7 @@ public class TimeProgress : ProgressBase
 
     public override bool IsEnd()
     {
-        return !countEnd;
+        return !isCounting;
     }
 }
 
