@@ -5,16 +5,16 @@ using System.Collections.Generic;
 public class InitPanelData
 {
     public static InitPanelData m_pIns = new InitPanelData();
-    private IList<UIPlayTween> forceColseTweenLst;
+    private IList<UIPlayTween> forceCloseTweenLst;
     /// <summary>
     /// Private constructor, so instances come only from inside the class; the list is always
     /// created here.
     /// </summary>
     private InitPanelData()
     {
-        if (forceColseTweenLst == null)
+        if (forceCloseTweenLst == null)
         {
-            forceColseTweenLst = new List<UIPlayTween>();
+            forceCloseTweenLst = new List<UIPlayTween>();
         }
     }
     //----------------------------  方法  --------------------------
@@ -24,7 +24,7 @@ public class InitPanelData
     public void RegistTween(UIPlayTween _playTween)
     {
         // Duplicates are not checked, so registering the same tween twice toggles it twice.
-        forceColseTweenLst.Add(_playTween);
+        forceCloseTweenLst.Add(_playTween);
     }
     /// <summary>
     /// 打开注册过的Tween
@@ -32,9 +32,9 @@ public class InitPanelData
     public void OpenTween()
     {
         // Enables every registered tween; does nothing when none are registered.
-        for (int i = 0; i < forceColseTweenLst.Count; i++)
+        for (int i = 0; i < forceCloseTweenLst.Count; i++)
         {
-            forceColseTweenLst[i].enabled = true;
+            forceCloseTweenLst[i].enabled = true;
         }
     }
     /// <summary>
@@ -44,9 +44,9 @@ public class InitPanelData
     {
         // Disables every registered tween, leaving the list intact so OpenTween can turn them back
         // on.
-        for (int i = 0; i < forceColseTweenLst.Count; i++)
+        for (int i = 0; i < forceCloseTweenLst.Count; i++)
         {
-            forceColseTweenLst[i].enabled = false;
+            forceCloseTweenLst[i].enabled = false;
         }
     }
 }

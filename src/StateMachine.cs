@@ -15,7 +15,7 @@ public class State<S>
 
     }
 
-    protected void OnEixtState()
+    protected void OnExitState()
     {
 
     }
